@@ -52,8 +52,13 @@ namespace GScanRegister.Tests
         {
             Process before = Started();
             ikeyboard.ShowKeyboard();
-            Assert.NotNull(Started());
-            Assert.NotSame(before, Started());
+            Process first = Started();
+            Assert.NotNull(first);
+            Assert.NotSame(before, first);
+
+            // A second start releases the first process object.
+            ikeyboard.ShowKeyboard();
+            Assert.Throws<System.InvalidOperationException>(() => first.Id);
             ikeyboard.HideKeyboard();
         }
 

@@ -21,7 +21,9 @@ namespace GScanRegister.Common
         public static extern bool ShowWindow(int handle, int nCmdShow);
         public static void ShowKeyboard()
         {
-            // Each call starts a new TabTip process, and only the latest one is kept here.
+            // Each call starts a new TabTip process, and only the latest one is kept here; the
+            // one kept before is released first.
+            ikeyboard.hCurrentProcKey?.Dispose();
             ikeyboard.hCurrentProcKey = Process.Start(@"C:\Program Files\Common Files\microsoft shared\ink\TabTip.exe");
         }
 
