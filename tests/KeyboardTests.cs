@@ -13,7 +13,7 @@ namespace GScanRegister.Tests
         // The TabTip process that ikeyboard started last.
         private static Process Started()
         {
-            return (Process)typeof(ikeyboard).GetField("hCurrentProcKey", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            return (Process)typeof(ikeyboard).GetField("keyboardProcess", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
         }
 
         private static void Store(int layout, int docked)

@@ -11,7 +11,7 @@ namespace GScanRegister.Common
     /// </summary>
     public static class ikeyboard
     {
-        private static Process hCurrentProcKey;
+        private static Process keyboardProcess;
 
         [DllImport("user32.dll")]
         public static extern IntPtr FindWindow(string sClassName, string sAppName);
@@ -23,8 +23,8 @@ namespace GScanRegister.Common
         {
             // Each call starts a new TabTip process, and only the latest one is kept here; the
             // one kept before is released first.
-            ikeyboard.hCurrentProcKey?.Dispose();
-            ikeyboard.hCurrentProcKey = Process.Start(@"C:\Program Files\Common Files\microsoft shared\ink\TabTip.exe");
+            ikeyboard.keyboardProcess?.Dispose();
+            ikeyboard.keyboardProcess = Process.Start(@"C:\Program Files\Common Files\microsoft shared\ink\TabTip.exe");
         }
 
         public static void HideKeyboard()
