@@ -43,19 +43,19 @@ namespace GScanRegister.Common
         public static void ShowNumberPad()
         {
             // GetValue returns null when the key is missing and the given default when only the
-            // value is missing, so both cases read as 0. flag is true when the layout is already
-            // 1, the value this method writes.
-            bool flag = (int)(Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "KeyboardLayoutPreference", 0) ?? 0) == 1;
+            // value is missing, so both cases read as 0. isNumericLayout is true when the layout is
+            // already 1, the value this method writes.
+            bool isNumericLayout = (int)(Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "KeyboardLayoutPreference", 0) ?? 0) == 1;
             // Only a stored 0 counts as docked. A missing value reads as 1 and is left alone.
-            bool flag2 = (int)(Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "EdgeTargetDockedState", 1) ?? 1) == 0;
-            if (!flag)
+            bool isDockedStateZero = (int)(Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "EdgeTargetDockedState", 1) ?? 1) == 0;
+            if (!isNumericLayout)
             {
                 Registry.SetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "KeyboardLayoutPreference", 1, RegistryValueKind.DWord);
                 // Close the running keyboard so the start at the end opens it with the value just
                 // written.
                 ikeyboard.HideKeyboard();
             }
-            if (flag2)
+            if (isDockedStateZero)
             {
                 Registry.SetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "EdgeTargetDockedState", 1, RegistryValueKind.DWord);
                 ikeyboard.HideKeyboard();
@@ -65,14 +65,14 @@ namespace GScanRegister.Common
 
         public static void ShowNormalPad()
         {
-            bool flag = (int)(Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "KeyboardLayoutPreference", 0) ?? 0) == 1;
-            bool flag2 = (int)(Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "EdgeTargetDockedState", 1) ?? 1) == 0;
-            if (flag)
+            bool isNumericLayout = (int)(Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "KeyboardLayoutPreference", 0) ?? 0) == 1;
+            bool isDockedStateZero = (int)(Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "EdgeTargetDockedState", 1) ?? 1) == 0;
+            if (isNumericLayout)
             {
                 Registry.SetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "KeyboardLayoutPreference", 0, RegistryValueKind.DWord);
                 ikeyboard.HideKeyboard();
             }
-            if (flag2)
+            if (isDockedStateZero)
             {
                 Registry.SetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "EdgeTargetDockedState", 1, RegistryValueKind.DWord);
                 ikeyboard.HideKeyboard();
@@ -88,19 +88,19 @@ namespace GScanRegister.Common
         {
             if (isVisible)
             {
-                bool flag = (int)(Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "KeyboardLayoutPreference", 0) ?? 0) == 1;
-                bool flag2 = (int)(Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "EdgeTargetDockedState", 1) ?? 1) == 0;
-                if (numericKeyboard && !flag)
+                bool isNumericLayout = (int)(Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "KeyboardLayoutPreference", 0) ?? 0) == 1;
+                bool isDockedStateZero = (int)(Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "EdgeTargetDockedState", 1) ?? 1) == 0;
+                if (numericKeyboard && !isNumericLayout)
                 {
                     Registry.SetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "KeyboardLayoutPreference", 1, RegistryValueKind.DWord);
                     ikeyboard.HideKeyboard();
                 }
-                else if (!numericKeyboard && flag)
+                else if (!numericKeyboard && isNumericLayout)
                 {
                     Registry.SetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "KeyboardLayoutPreference", 0, RegistryValueKind.DWord);
                     ikeyboard.HideKeyboard();
                 }
-                if (flag2)
+                if (isDockedStateZero)
                 {
                     Registry.SetValue(@"HKEY_CURRENT_USER\Software\Microsoft\TabletTip\1.7", "EdgeTargetDockedState", 1, RegistryValueKind.DWord);
                     ikeyboard.HideKeyboard();
