@@ -31,8 +31,7 @@ namespace GScanRegister.Common
         {
             // 6.2.9200 is Windows 8. On lower versions nothing is sent and the keyboard stays
             // open.
-            Version v = new Version(6, 2, 9200, 0);
-            if (Environment.OSVersion.Version >= v)
+            if (Environment.OSVersion.Version >= new Version(6, 2, 9200, 0))
             {
                 // 0x112 is WM_SYSCOMMAND and 0xf060 is SC_CLOSE, so the keyboard window is asked
                 // to close as if its close button were pressed.
@@ -109,8 +108,7 @@ namespace GScanRegister.Common
             }
             else
             {
-                Version v = new Version(6, 2, 9200, 0);
-                if (Environment.OSVersion.Version >= v)
+                if (Environment.OSVersion.Version >= new Version(6, 2, 9200, 0))
                 {
                     ikeyboard.PostMessage(FindWindow("IPTip_Main_Window", null).ToInt32(), 0x112, 0xf060, 0);
                 }
